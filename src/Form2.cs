@@ -345,7 +345,7 @@ namespace DoubleTool
     private void TextBox1_TextChanged(object sender, EventArgs e)
     {
         if (Operators.CompareString(TextBox1.Text.Trim(), null, false) == 0)
-            TextBox1.Text = "root";
+            TextBox1.Text = "";
     }
 
     private void TextBox2_TextChanged(object sender, EventArgs e)
@@ -360,11 +360,11 @@ namespace DoubleTool
 
     private void Button1_Click(object sender, EventArgs e)
     {
-        if (Operators.CompareString(TextBox1.Text, MySettingsProperty.Settings.password, false) == 0 && Operators.CompareString(TextBox3.Text.Trim(), null, false) == 0)
+        if (Operators.CompareString(TextBox1.Text, MySettingsProperty.Settings.password, false) == 0 && Operators.CompareString(TextBox3.Text, TextBox2.Text, false) == 0 && Operators.CompareString(TextBox2.Text.Trim(), null, false) != 0)
         {
             MySettingsProperty.Settings.password = TextBox2.Text;
             MySettingsProperty.Settings.Save();
-            Interaction.MsgBox("Password Changed!", MsgBoxStyle.Critical);
+            Interaction.MsgBox("Password Changed!", MsgBoxStyle.Information);
         }
         else
             Interaction.MsgBox("Worng!", MsgBoxStyle.Critical);

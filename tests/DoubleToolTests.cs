@@ -8,7 +8,9 @@ namespace DoubleTool.Tests
     {
         public DoubleToolTests()
         {
-            MySettingsProperty.Settings.Reset();
+            // Reset() alone does not rewrite a saved user.config under Mono.
+            MySettingsProperty.Settings.password = "root";
+            MySettingsProperty.Settings.Save();
         }
 
         // Clicks Change and closes the modal message box that the click opens.
@@ -62,22 +64,23 @@ namespace DoubleTool.Tests
         }
 
         [Fact]
-        public void ChangeStoresNewPasswordOnlyWithCurrentOneAndBlankThirdField()
+        public void ChangeStoresNewPasswordOnlyWithCurrentOneAndMatchingConfirmation()
         {
-            Assert.Equal("root", ChangePassword("wrong", "x", ""));
-            Assert.Equal("root", ChangePassword("root", "x", "filled"));
-            Assert.Equal("secret", ChangePassword("root", "secret", ""));
-            Assert.Equal("secret", ChangePassword("root", "x", ""));
+            Assert.Equal("root", ChangePassword("wrong", "x", "x"));
+            Assert.Equal("root", ChangePassword("root", "x", "y"));
+            Assert.Equal("root", ChangePassword("root", "", ""));
+            Assert.Equal("secret", ChangePassword("root", "secret", "secret"));
+            Assert.Equal("secret", ChangePassword("root", "x", "x"));
         }
 
         [Fact]
-        public void EmptyingCurrentPasswordRefillsRoot()
+        public void EmptyingCurrentPasswordLeavesItEmpty()
         {
             using (var form = new Form2())
             {
                 form.TextBox1.Text = "abc";
                 form.TextBox1.Text = "";
-                Assert.Equal("root", form.TextBox1.Text);
+                Assert.Equal("", form.TextBox1.Text);
             }
         }
     }
