@@ -314,8 +314,7 @@ namespace DoubleTool
         [DebuggerNonUserCode()]
         private static void __ENCAddToList(object value)
         {
-            var list = __ENCList;
-            lock (list)
+            lock (__ENCList)
             {
                 if (__ENCList.Count == __ENCList.Capacity)
                 {
@@ -325,8 +324,7 @@ namespace DoubleTool
                     int index = 0;
                     while (i <= count)
                     {
-                        var e = __ENCList[i];
-                        if (e.IsAlive)
+                        if (__ENCList[i].IsAlive)
                         {
                             if (i != index)
                                 __ENCList[index] = __ENCList[i];
@@ -338,7 +336,7 @@ namespace DoubleTool
                     __ENCList.Capacity = __ENCList.Count;
                 }
 
-                __ENCList.Add(new WeakReference(RuntimeHelpers.GetObjectValue(value)));
+                __ENCList.Add(new WeakReference(value));
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -17,7 +16,7 @@ namespace DoubleTool.My
 
         private static MySettings defaultInstance = (MySettings)global::System.Configuration.SettingsBase.Synchronized(new MySettings());
 
-        private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+        private static object addedHandlerLockObject = new object();
 
         [DebuggerNonUserCode()]
         public MySettings() : base()
@@ -55,9 +54,7 @@ namespace DoubleTool.My
             {
                 if (!addedHandler)
                 {
-                    var tempLock = addedHandlerLockObject;
-                    ObjectFlowControl.CheckForSyncLockOnValueType(tempLock);
-                    lock (tempLock)
+                    lock (addedHandlerLockObject)
                     {
                         if (!addedHandler)
                         {
