@@ -142,16 +142,16 @@ namespace DoubleTool
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = Button1_Click;
+                EventHandler handler = Button1_Click;
                 if (_Button1 is not null)
                 {
-                    _Button1.Click -= obj;
+                    _Button1.Click -= handler;
                 }
 
                 _Button1 = value;
                 if (_Button1 is not null)
                 {
-                    _Button1.Click += obj;
+                    _Button1.Click += handler;
                 }
             }
         }
@@ -168,16 +168,16 @@ namespace DoubleTool
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = TextBox1_TextChanged;
+                EventHandler handler = TextBox1_TextChanged;
                 if (_TextBox1 is not null)
                 {
-                    _TextBox1.TextChanged -= obj;
+                    _TextBox1.TextChanged -= handler;
                 }
 
                 _TextBox1 = value;
                 if (_TextBox1 is not null)
                 {
-                    _TextBox1.TextChanged += obj;
+                    _TextBox1.TextChanged += handler;
                 }
             }
         }
@@ -194,16 +194,16 @@ namespace DoubleTool
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = TextBox2_TextChanged;
+                EventHandler handler = TextBox2_TextChanged;
                 if (_TextBox2 is not null)
                 {
-                    _TextBox2.TextChanged -= obj;
+                    _TextBox2.TextChanged -= handler;
                 }
 
                 _TextBox2 = value;
                 if (_TextBox2 is not null)
                 {
-                    _TextBox2.TextChanged += obj;
+                    _TextBox2.TextChanged += handler;
                 }
             }
         }
@@ -220,16 +220,16 @@ namespace DoubleTool
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler obj = TextBox3_TextChanged;
+                EventHandler handler = TextBox3_TextChanged;
                 if (_TextBox3 is not null)
                 {
-                    _TextBox3.TextChanged -= obj;
+                    _TextBox3.TextChanged -= handler;
                 }
 
                 _TextBox3 = value;
                 if (_TextBox3 is not null)
                 {
-                    _TextBox3.TextChanged += obj;
+                    _TextBox3.TextChanged += handler;
                 }
             }
         }
